@@ -106,4 +106,20 @@ namespace ProgrammableAttenuatorSFP
         private double _value = 0;
         private ArrayList _pads = new ArrayList();
     }
+
+    /// <summary>
+    /// <para>
+    /// Represents a pad that has been set for a channel.
+    /// </para>
+    /// </summary>
+    public class Pad
+    {
+        /// <summary>
+        /// <para> Creates new Pad object. </para>
+        /// </summary>
+        public Pad()
+        {
+            // Serialized as an empty pad element inside channel and read back as a Pad.
+        }
+    }
 }
