@@ -28,7 +28,8 @@ public class XmlFileTests
             <channel offset=""-1"" step-size=""1.25"" number-of-steps=""8"" />
             </channels></data>";
 
-        foreach (var data in new[] { Read<SimulationsXML>(xml), Read<SimulationsXML>(Write(Read<SimulationsXML>(xml))) })
+        var read = Read<SimulationsXML>(xml);
+        foreach (var data in new[] { read, Read<SimulationsXML>(Write(read)) })
         {
             var channels = data.ChannelsInformation.Channels;
             Assert.Equal(2, channels.Count);
@@ -47,7 +48,8 @@ public class XmlFileTests
             <channel value=""3"" />
             </channels></state>";
 
-        foreach (var state in new[] { Read<State>(xml), Read<State>(Write(Read<State>(xml))) })
+        var read = Read<State>(xml);
+        foreach (var state in new[] { read, Read<State>(Write(read)) })
         {
             Assert.Equal("test-card", state.CardType);
             var statuses = state.Channels.Statuses;
